@@ -36,6 +36,15 @@ public class ToolTests : SceneTest
 		AssertToolDone(bandage.xRAyButton);
 	}
 
+	// A tool that started at (5, 5) and was dragged away goes back there on mouse-up.
+	static void AssertMouseUpPutsBack(Component tool)
+	{
+		tool.transform.localPosition = new Vector3(80, 80, 0);
+		Input.mouseButtonUp = 0;
+		Send(tool, "Update");
+		Assert.Equal(new Vector3(5, 5, 0), tool.transform.position);
+	}
+
 	brushHandler Brush()
 	{
 		brushHandler brush = Add<brushHandler>();
@@ -73,10 +82,7 @@ public class ToolTests : SceneTest
 		Assert.False(brush.gameObject.activeSelf || brush.mouthLarge.activeSelf);
 		AssertToolDone(brush.brushButton);
 
-		brush.transform.localPosition = new Vector3(80, 80, 0);
-		Input.mouseButtonUp = 0;
-		Send(brush, "Update");
-		Assert.Equal(new Vector3(5, 5, 0), brush.transform.position);
+		AssertMouseUpPutsBack(brush);
 	}
 
 	[Fact]
@@ -347,10 +353,7 @@ public class ToolTests : SceneTest
 		}
 		AssertToolDone(sponge.spongeButton);
 
-		sponge.transform.localPosition = new Vector3(80, 80, 0);
-		Input.mouseButtonUp = 0;
-		Send(sponge, "Update");
-		Assert.Equal(new Vector3(5, 5, 0), sponge.transform.position);
+		AssertMouseUpPutsBack(sponge);
 	}
 
 	[Fact]
