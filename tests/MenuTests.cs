@@ -89,7 +89,7 @@ public class MenuTests : SceneTest
 	public void AfterDisableAReportedPurchaseChangesNothing()
 	{
 		Send(listener, "OnDisable");
-		foreach (FieldInfo handlers in typeof(IABAndroidManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+		foreach (FieldInfo handlers in BillingEvents())
 			Assert.Null(handlers.GetValue(null));
 		IABAndroidManager.reportPurchaseSucceeded(Product + "all");
 		Assert.False(GameIDs.Instance.All);

@@ -30,8 +30,14 @@ public abstract class SceneTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
-		foreach (FieldInfo handlers in typeof(IABAndroidManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+		foreach (FieldInfo handlers in BillingEvents())
 			handlers.SetValue(null, null);
+	}
+
+	// Each billing event keeps its handlers in a private field of the same name.
+	protected static FieldInfo[] BillingEvents()
+	{
+		return typeof(IABAndroidManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic);
 	}
 
 	protected string Log { get { return log.ToString(); } }
