@@ -22,8 +22,8 @@ public class nailHandler : MonoBehaviour {
 			if(transform.position.x<0)
 			{
 				transform.GetComponentInChildren<UISprite>().flip = UIBasicSprite.Flip.Horizontally;
-				transform.localRotation = new Quaternion(0,0,transform.localRotation.z*(-1),0);
-				transform.GetComponentInChildren<UISprite>().transform.localRotation = new Quaternion(0,0,transform.GetComponentInChildren<UISprite>().transform.localRotation.z*(-1),0);
+				transform.localRotation = new Quaternion(0,0,transform.localRotation.z*(-1),transform.localRotation.w);
+				transform.GetComponentInChildren<UISprite>().transform.localRotation = new Quaternion(0,0,transform.GetComponentInChildren<UISprite>().transform.localRotation.z*(-1),transform.GetComponentInChildren<UISprite>().transform.localRotation.w);
 				
 				transform.localPosition = new Vector3(other.transform.localPosition.x-29,other.transform.localPosition.y+75,0);
 	
@@ -75,7 +75,7 @@ public class nailHandler : MonoBehaviour {
 		transform.GetComponentInChildren<UISprite>().spriteName = "nail3";
 		hammer.transform.parent.GetComponent<UIDragObject>().enabled = true;
 		hammer.GetComponent<TweenRotation>().enabled = false;
-		hammer.transform.rotation = new Quaternion(0,0,0,0);
+		hammer.transform.rotation = new Quaternion(0,0,0,1);
 		
 		shoeIngredients.Instance.nailsCompleted++;
 		if(shoeIngredients.Instance.nailsCompleted>=6)

@@ -25,7 +25,7 @@ public class SetRenderQueue : MonoBehaviour
 	{
 		if(ren != null) 
 		{
-			mMat = new Material(ren.sharedMaterial);
+			if(mMat == null) mMat = new Material(ren.sharedMaterial);
 			mMat.renderQueue = renderQueue;
 			ren.material = mMat;
 		}

@@ -187,8 +187,8 @@ public class ToolTests : SceneTest
 		sprite.transform.localRotation = new Quaternion(0, 0, 0.2f, 0.98f);
 		Send(nail, "OnTriggerEnter", Hole(-100));
 		Assert.Equal(UIBasicSprite.Flip.Horizontally, sprite.flip);
-		Assert.Equal(new Quaternion(0, 0, -0.3f, 0), nail.transform.localRotation);
-		Assert.Equal(new Quaternion(0, 0, -0.2f, 0), sprite.transform.localRotation);
+		Assert.Equal(new Quaternion(0, 0, -0.3f, 0.95f), nail.transform.localRotation);
+		Assert.Equal(new Quaternion(0, 0, -0.2f, 0.98f), sprite.transform.localRotation);
 		Assert.Equal(new Vector3(-129, 125, 0), nail.transform.localPosition);
 	}
 
@@ -371,11 +371,11 @@ public class ToolTests : SceneTest
 		Assert.NotSame(ren.sharedMaterial, first);
 		Assert.Equal(3100, first.renderQueue);
 		Assert.Equal(2000, ren.sharedMaterial.renderQueue);
+		queue.renderQueue = 3200;
 		Send(queue, "Update");
-		Material last = ren.material;
-		Assert.NotSame(first, last);
+		Assert.Same(first, ren.material);
+		Assert.Equal(3200, first.renderQueue);
 		Send(queue, "OnDestroy");
-		Assert.True(last == null);
-		Assert.False(first == null);
+		Assert.True(first == null);
 	}
 }
