@@ -75,7 +75,7 @@ public class nailHandler : MonoBehaviour {
 		transform.GetComponentInChildren<UISprite>().spriteName = "nail3";
 		hammer.transform.parent.GetComponent<UIDragObject>().enabled = true;
 		hammer.GetComponent<TweenRotation>().enabled = false;
-		hammer.transform.rotation = new Quaternion(0,0,0,1);
+		hammer.transform.rotation = Quaternion.identity;
 		
 		shoeIngredients.Instance.nailsCompleted++;
 		if(shoeIngredients.Instance.nailsCompleted>=6)
